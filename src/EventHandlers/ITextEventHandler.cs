@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace ConfigurationManagementClient.EventHandlers {
+    /// <summary>
+    /// Key-press handler bound through the "handler" attribute.
+    /// </summary>
+    public interface ITextEventHandler : IEventHandler {
+        void controlText_KeyPress(object sender, KeyPressEventArgs e);
+    }
+}
