@@ -16,6 +16,7 @@ namespace ConfigurationManagementClient {
     public enum MessageTypes {
         Information,
         Error,
-        Warning
+        Warning,
+        Success
     }
 }
