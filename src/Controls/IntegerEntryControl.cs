@@ -1,12 +1,11 @@
-using ConfigurationManagementClient.Components;
 using ConfigurationManagementClient.EventHandlers;
 using System.Windows.Forms;
 
 namespace ConfigurationManagementClient.Controls {
     /// <summary>
-    /// Whole-number entry, such as a port: only digits can be typed.
+    /// Whole-number entry, such as a port: a text entry where only digits can be typed.
     /// </summary>
-    public class IntegerEntryControl : EntryControl, IIntegerEventHandler {
+    public class IntegerEntryControl : TextEntryControl, IIntegerEventHandler {
         #region Metodos
         public override bool ValidData() {
             int number;
@@ -15,16 +14,6 @@ namespace ConfigurationManagementClient.Controls {
                 return false;
             }
             return true;
-        }
-
-        public override void CreateControl(string controlType) {
-            if (control == null) {
-                control = ComponentFactory.CreateControl(controlType, this);
-            }
-
-            if (entryData != null) {
-                ConfiguratorControlStylesAndData.ControlSytleTextBox((TextBox)control, entryData.key, entryData.value, tooltip, false);
-            }
         }
 
         /// <summary>
@@ -43,16 +32,6 @@ namespace ConfigurationManagementClient.Controls {
         public override System.Type EntryType {
             get { return typeof(IntegerEntryControl); }
         }
-
-        public override void UpdateEntryValue() {
-            if (modified) {
-                entryData.value = ((TextBox)control).Text;
-            }
-        }
         #endregion
-
-        public override float Height {
-            get { return 30; }
-        }
     }
 }

@@ -36,9 +36,9 @@ namespace SqlServerStandIn
                 Console.WriteLine("Uso: SqlServerStandIn.exe <usuario> <contraseña> [puerto]");
                 return;
             }
-            var standIn = new TdsStandIn(args.Length > 2 ? int.Parse(args[2]) : 1433, args[0], args[1]);
-            standIn.Start();
-            Console.WriteLine("Escuchando en el puerto " + (args.Length > 2 ? args[2] : "1433"));
+            int port = args.Length > 2 ? int.Parse(args[2]) : 1433;
+            new TdsStandIn(port, args[0], args[1]).Start();
+            Console.WriteLine("Escuchando en el puerto " + port);
             Thread.Sleep(Timeout.Infinite);
         }
 
