@@ -123,7 +123,10 @@ namespace ConfigurationManagementClient
 
             var fs = new FileStream(@"ControlDistribution.xml", FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
             var doc = new XmlDocument();
-            doc.Load(fs);
+            using (fs)
+            {
+                doc.Load(fs);
+            }
             sections = ConvertXMLStringToSectionDistribution(doc.InnerXml);
 
             if (sections != null && sections.sectiongroup.Length > 0)

@@ -132,6 +132,14 @@ namespace ConfigurationManagementClient.Tests
                 session.Click("btnGuardar");
                 Assert.Equal("Terminal", session.Saved("ManagementConfiguration", "InstallationType"));
             }
+            using (var session = new ViewerSession(settings => ViewerSession.SetAttribute(settings, "InstallationType", "value", "")))
+            {
+                session.Open("ManagementSection");
+                Assert.Equal(-1, session.Entry<ComboBox>("InstallationType").SelectedIndex);
+                session.Entry<ComboBox>("InstallationType").SelectedIndex = 0;
+                session.Click("btnGuardar");
+                Assert.Equal("Local", session.Saved("ManagementConfiguration", "InstallationType"));
+            }
         }
 
         [Fact]

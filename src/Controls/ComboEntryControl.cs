@@ -25,9 +25,8 @@ namespace ConfigurationManagementClient.Controls {
 
             if (entryData != null) {
                 List<ComboItem> items = ParseOptions(entryData.options);
-                // First throws if the stored value matches no option, so the stored value must
-                // appear in the option list.
-                ConfiguratorControlStylesAndData.ControlStyleComboBox((ComboBox)control, entryData.key, items.Where(w => w.Value == entryData.value).First(), items, tooltip);
+                // A stored value that matches no option leaves the combo without a selection.
+                ConfiguratorControlStylesAndData.ControlStyleComboBox((ComboBox)control, entryData.key, items.Where(w => w.Value == entryData.value).FirstOrDefault(), items, tooltip);
             }
         }
           
