@@ -840,7 +840,6 @@ namespace ConfigurationManagementClient
 
         private void CreateHeaderGroupControlsRow()
         {
-            var value = ComponentFactory.CreateDescriptionControl();
             var description = sectionLinkLabelControls.Where(w => w.ControlId == activeSection).First().Description;
 
             lblHeader.Text = description;

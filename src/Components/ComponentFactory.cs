@@ -90,13 +90,9 @@ namespace ConfigurationManagementClient.Components {
                 ExeConfigFilename = Path.Combine(PATH_CONFIG, CONFIG_FILE)
             },
             ConfigurationUserLevel.None);
-            ComponentSection componentSection = ((ComponentSection)(config.GetSection(SECTION_TYPE_NAME)));
+            ComponentSection componentSection = (ComponentSection)config.GetSection(SECTION_TYPE_NAME);
 
-            ComponentElement componentElement = componentSection.ComponentSectionCollection[controlType];
-            if (componentElement != null) {
-                return componentElement;
-            }
-            return null;
+            return componentSection.ComponentSectionCollection[controlType];
         }
 
         private static Type GetControlType(string controlType) {
