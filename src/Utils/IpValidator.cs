@@ -33,16 +33,16 @@ namespace ConfigurationManagementClient.Utils
                     {
                         foreach (var ip in arrayValueIps)
                         {
-                            string ipError = ip.Trim();
-                            if (ipError.Trim().Contains("-"))
+                            string ipItem = ip.Trim();
+                            if (ipItem.Trim().Contains("-"))
                             {
-                                string[] valuesErrorIps = ipError.Trim().Split(new char[] { '-' });
-                                if (valuesErrorIps.Count() == 2)
+                                string[] rangeEnds = ipItem.Trim().Split(new char[] { '-' });
+                                if (rangeEnds.Count() == 2)
                                 {
                                     // IPAddress.Parse throws if either end of a range is
                                     // malformed. The catch then adds one and returns, so items
                                     // after that one are never counted.
-                                    if (!(ValiateInverseIp(valuesErrorIps[0], valuesErrorIps[1])))
+                                    if (!(ValiateInverseIp(rangeEnds[0], rangeEnds[1])))
                                     {
                                         retValue++;
                                     }
@@ -59,7 +59,7 @@ namespace ConfigurationManagementClient.Utils
                             // The pattern allows only dotted decimal with four groups. TryParse
                             // then rejects any group above 255. Each end of a range is checked
                             // here as its own item.
-                            if (!Regex.IsMatch(ip.Trim(), ValidateIpRegx) || !IPAddress.TryParse(ip.Trim(), out IPAddress ip1))
+                            if (!Regex.IsMatch(ip.Trim(), ValidateIpRegx) || !IPAddress.TryParse(ip.Trim(), out _))
                             {
                                 retValue++;
                             }
